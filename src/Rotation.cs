@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Rotation : MonoBehaviour
+{
+
+public Transform from,to;
+public float speed;
+public AudioSource source;
+public AudioClip clip;
+public GameObject interactableObject;
+bool attack;
+
+void Update() {
+
+  if(attack)
+  this.transform.rotation = Quaternion.Lerp(from.rotation,to.rotation,Time.time*speed);
+    
+}
+
+public void click()
+{
+  attack = true;
+  interactableObject.SetActive(true);
+  
+}
+
+void dropSound() {
+    
+}
+}
