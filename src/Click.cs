@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Click : MonoBehaviour
 {
-    public InventoryObject cursorInfo;
+    public Object cursorInfo;
     public string functionName;
 
     public GameObject interactiveObject;
@@ -13,7 +13,7 @@ public class Click : MonoBehaviour
     /// once, the action runs one second later.
     /// </summary>
     private void OnMouseDown() {
-       if(cursorInfo.selected)
+       if(cursorInfo.selected_inventory)
         {
           Invoke(functionName,1f);
           cursorInfo.ResetCursor();
