@@ -14,7 +14,6 @@ GameObject Make(string name, bool active = true)
     shown.Add(made);
     return made;
 }
-AudioClip Clip(string name) => new AudioClip { name = name };
 
 // Scene 8 is the loading screen.
 SceneManager.sceneLoaded += (scene, mode) =>
@@ -24,7 +23,7 @@ SceneManager.sceneLoaded += (scene, mode) =>
 
 // The music object is made in the first scene and kept through the loads.
 var music = new GameObject("music").AddComponent<AudioSource>();
-music.clip = Clip("music");
+music.clip = new AudioClip { name = "music" };
 music.gameObject.AddComponent<DontDestroyAudio>();
 music.Play();
 
@@ -34,19 +33,15 @@ var hammerCursor = new Texture2D(64, 64);
 var sawCursor = new Texture2D(48, 48);
 var hammerSlot = Make("hammer slot").AddComponent<Object>();
 var sawSlot = Make("saw slot", false).AddComponent<Object>();
-foreach (var (slot, other) in new[] { (hammerSlot, sawSlot), (sawSlot, hammerSlot) })
-{
-    slot.inventoryObject = true;
-    slot.cursorDefault = arrow;
-    slot.inventoryObject2 = other.gameObject;
-}
+hammerSlot.cursorDefault = sawSlot.cursorDefault = arrow;
+hammerSlot.inventoryObject2 = sawSlot.gameObject;
+sawSlot.inventoryObject2 = hammerSlot.gameObject;
 var crack = new GameObject("crack sound").AddComponent<OneShotSound>();
 crack.source = crack.gameObject.AddComponent<AudioSource>();
-crack.clip = Clip("crack");
+crack.clip = new AudioClip { name = "crack" };
 var saw = Make("saw", false).AddComponent<Collect>();
 saw.inventoryObject = sawSlot.gameObject;
 var vase = Make("vase").AddComponent<Object>();
-vase.clickableObject = true;
 vase.fonkName = "Level1_CrackVase";
 vase.interactiveObject = Make("cracked vase", false);
 vase.interactiveObject2 = saw.gameObject;
@@ -56,7 +51,6 @@ panel.transform.position = new Vector3(0, 10, 0);
 panel.speed = 20;
 panel.enabled = false;
 var socket = Make("socket").AddComponent<Object>();
-socket.clickableObject = true;
 socket.fonkName = "Level1_Cable";
 socket.interactiveObject = Make("cable");
 socket.interactiveObject2 = Make("cut cable", false);

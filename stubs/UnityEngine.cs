@@ -37,7 +37,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        // As in Unity, messages are not sent to inactive objects.
         public void SendMessage(string methodName, object value = null)
         {
             if (activeSelf)
@@ -94,7 +93,7 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation;
 
-        // Rotations are about z only, as in these 2D scenes.
+        // About z only, as in these 2D scenes.
         public void Rotate(Vector3 eulers, Space relativeTo) =>
             rotation = Quaternion.Euler(0, 0, rotation.eulerAngles.z + eulers.z);
     }
@@ -107,12 +106,8 @@ namespace UnityEngine
 
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { z = z };
 
-        // Along the shorter way round, t clamped to 0..1.
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            float turn = ((b.z - a.z) % 360 + 540) % 360 - 180;
-            return Euler(0, 0, a.z + turn * Math.Clamp(t, 0, 1));
-        }
+        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) =>
+            Euler(0, 0, a.z + (b.z - a.z) * Math.Clamp(t, 0, 1));
     }
 
     public struct Vector2
@@ -187,12 +182,8 @@ namespace UnityEngine
         public static Vector2 hotspot;
         public static CursorMode mode;
 
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode)
-        {
-            Cursor.texture = texture;
-            Cursor.hotspot = hotspot;
-            mode = cursorMode;
-        }
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) =>
+            (Cursor.texture, Cursor.hotspot, mode) = (texture, hotspot, cursorMode);
     }
 
     public static class Input
@@ -234,8 +225,6 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour script, string method, float time)> invokes =
             new List<(MonoBehaviour, string, float)>();
 
-        // One frame: time advances, due Invokes run, then Start once and Update for each enabled
-        // script on an active object.
         public static void Frame()
         {
             frames++;
@@ -288,7 +277,6 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
 
-        // The host builds the loaded scene's objects here.
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() => active;
