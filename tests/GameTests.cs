@@ -401,13 +401,15 @@ public class GameTests
         rotation.from = new GameObject("from").transform;
         rotation.to = new GameObject("to").transform;
         rotation.to.rotation = Quaternion.Euler(0, 0, 90);
-        rotation.speed = 100;
+        rotation.speed = 1;
         rotation.interactableObject = Hidden();
-        Engine.Frame();
+        Engine.Run(3);
         Assert.Equal(0, rotation.transform.rotation.eulerAngles.z);
         rotation.click();
         Assert.True(rotation.interactableObject.activeSelf);
-        Engine.Frame();
+        Engine.Run(0.5f);
+        Assert.Equal(45, rotation.transform.rotation.eulerAngles.z, 1);
+        Engine.Run(0.5f);
         Assert.Equal(90, rotation.transform.rotation.eulerAngles.z);
     }
 }
