@@ -57,9 +57,9 @@ public class Object : MonoBehaviour
         float hotspotX = cursorObject.width/2;
         float hotspotY = cursorObject.height/2;
 
-       Vector2 newCursor = new Vector2(hotspotX,hotspotY);
+       Vector2 hotspot = new Vector2(hotspotX,hotspotY);
 
-       Cursor.SetCursor(cursorObject,newCursor,mod);
+       Cursor.SetCursor(cursorObject,hotspot,mod);
     }
 
     /// <summary>
