@@ -8,7 +8,7 @@ using Xunit;
 // The tests share the stand-in's static state.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The game's jobs, through its scripts on the Unity stand-in as a scene joins them.
+// What the game does, through its scripts on the Unity stand-in as a scene joins them.
 public class GameTests
 {
     public GameTests() => SceneManager.LoadScene(0);
